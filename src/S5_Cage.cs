@@ -90,7 +90,7 @@ public class S5_Cage : MonoBehaviour
 		GameObject.Find("cement").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = stop;
 	}
 
-	private void stop(tk2dSpriteAnimator args1, tk2dSpriteAnimationClip args2)
+	private void stop(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 		GameObject.Find("voice").GetComponent<AudioSource>().Play();
 		GameObject.Find("stars").GetComponent<ParticleSystem>().Play();
