@@ -42,11 +42,11 @@ public class S5_Cage : MonoBehaviour
 		iTween.Stop(GameObject.Find("Arrow"));
 		if (GameObject.Find("Arrow").GetComponent<DownArrowEffect>() != null)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
+			Object.Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
 		}
 		if (GameObject.Find("Arrow").GetComponent<LeftArrowEffect>() != null)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
+			Object.Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
 		}
 		GameObject.Find("Arrow").transform.position = new Vector2(pX, pY);
 		GameObject.Find("Arrow").AddComponent<DownArrowEffect>();
@@ -334,7 +334,7 @@ public class S5_Cage : MonoBehaviour
 			GameObject.Find("pillar" + pillar_count).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			GameObject.Find("pillar" + pillar_count + "a").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 			// The integer Range excludes its upper bound, so one of random1 to random7 plays.
-			GameObject.Find("random" + UnityEngine.Random.Range(1, 8)).GetComponent<AudioSource>().Play();
+			GameObject.Find("random" + Random.Range(1, 8)).GetComponent<AudioSource>().Play();
 			// Detached so the chain stays put instead of following the hidden pillar.
 			GameObject.Find("chain").transform.parent = GameObject.Find("S5_Cage").transform;
 			for (int i = 0; i <= 3; i++)
@@ -349,7 +349,7 @@ public class S5_Cage : MonoBehaviour
 			// counter_check is set only when pillar 5 enters, so this branch ends the scene.
 			if (GameManager.Instance.counter_check)
 			{
-				UnityEngine.Debug.Log("finally_done");
+				Debug.Log("finally_done");
 				iTween.MoveTo(GameObject.Find("chain1"), iTween.Hash("x", -4.83f, "y", -6f, "islocal", true, "time", 1f, "easetype", iTween.EaseType.linear));
 				iTween.MoveTo(GameObject.Find("chain2"), iTween.Hash("x", 4.83f, "y", -6f, "islocal", true, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "contr_out", "oncompletetarget", base.gameObject));
 				for (int k = 2; k <= 3; k++)
@@ -366,7 +366,7 @@ public class S5_Cage : MonoBehaviour
 				// Incremented now, not after the chain tween. From here on, all pillar lookups
 				// name the next pillar.
 				pillar_count++;
-				UnityEngine.Debug.Log(pillar_count);
+				Debug.Log(pillar_count);
 			}
 			check1 = false;
 			// Together these stop the lock firing again and keep releases from pausing the next

@@ -69,7 +69,7 @@ public class S6_Fence : MonoBehaviour
 		if (GameObject.Find("new").transform.childCount == 7 && !all)
 		{
 			iTween.MoveTo(GameObject.Find("dialog"), iTween.Hash("x", 0f, "y", 6.75f, "delay", 0.5f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "fences", "oncompletetarget", base.gameObject));
-			UnityEngine.Debug.Log("sd1");
+			Debug.Log("sd1");
 			all = true;
 		}
 		if (GameObject.Find("collect").transform.childCount == 7 && !check)
@@ -77,7 +77,7 @@ public class S6_Fence : MonoBehaviour
 			iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 3.98f, "y", 0.02f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.easeInOutBounce, "oncomplete", string.Empty, "oncompletetarget", base.gameObject));
 			GameObject.Find("end_stars").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("end_task").GetComponent<AudioSource>().Play();
-			UnityEngine.Debug.Log("sd2");
+			Debug.Log("sd2");
 			check = true;
 		}
 	}
