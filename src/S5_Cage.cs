@@ -42,11 +42,11 @@ public class S5_Cage : MonoBehaviour
 		iTween.Stop(GameObject.Find("Arrow"));
 		if (GameObject.Find("Arrow").GetComponent<DownArrowEffect>() != null)
 		{
-			Object.Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
+			Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
 		}
 		if (GameObject.Find("Arrow").GetComponent<LeftArrowEffect>() != null)
 		{
-			Object.Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
+			Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
 		}
 		GameObject.Find("Arrow").transform.position = new Vector2(pX, pY);
 		GameObject.Find("Arrow").AddComponent<DownArrowEffect>();
